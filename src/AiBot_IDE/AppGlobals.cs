@@ -15,7 +15,7 @@ namespace AiBot_IDE
     /// App-wide windows, install folders and options. The first use of this class reads
     /// setup\option.json, and a missing or non-object file makes the type fail to initialize.
     /// </summary>
-    class AppGlobals
+    class G
     {
         public static MainWindow Win_Main;
         public static Panel_CommandList Win_CommandList = new Panel_CommandList();
@@ -63,7 +63,7 @@ namespace AiBot_IDE
         public static AutocompleteMenu AutoComplete;
 
 
-        static AppGlobals()
+        static G()
         {
             // BaseDirectory ends with a backslash, so folder names are appended without a
             // separator, e.g. C:\App\ gives C:\App\setup\.
@@ -230,8 +230,8 @@ namespace AiBot_IDE
                 Window = new SubWin_CodeEdit();
                 Window.Tag = this;
                 // Win_Main has no initializer and must be set before this runs.
-                Window.Show(AppGlobals.Win_Main.MainDock, DockState.Document);
-                AppGlobals.WorkSpace.Edits.Add(this);
+                Window.Show(G.Win_Main.MainDock, DockState.Document);
+                G.WorkSpace.Edits.Add(this);
             }
             Window.Text = FileName;
             // An empty path means a new script filled with a template; a null path or a missing

@@ -97,6 +97,7 @@ namespace AiBot_IDE
                 G.ActiveEdit.FilePath = sFile;
                 G.ActiveEdit.FileName = Path.GetFileName(sFile);
                 G.ActiveEdit.Project = null;
+                G.ActiveEdit.Create();
                 G.ActiveEdit.Window.Text = G.ActiveEdit.FileName;
                 G.ActiveEdit.Window.Edit.Text = File.ReadAllText(sFile, Encoding.Default);
                 G.ActiveEdit.Window.Edit.EmptyUndoBuffer();

@@ -928,7 +928,7 @@ namespace AiBot_IDE
         {
             if (G.ActiveProject != null)
             {
-                MakeCode(0, G.ActiveProject.Files[0]);
+                MakeCode(0, (EditItem)G.ActiveProject.Files[0]);
             }
             else
             {
@@ -940,7 +940,7 @@ namespace AiBot_IDE
         {
             if (G.ActiveProject != null)
             {
-                MakeCode(1, G.ActiveProject.Files[0]);
+                MakeCode(1, (EditItem)G.ActiveProject.Files[0]);
             }
             else
             {
@@ -952,7 +952,7 @@ namespace AiBot_IDE
         {
             if (G.ActiveProject != null)
             {
-                MakeCode(2, G.ActiveProject.Files[0]);
+                MakeCode(2, (EditItem)G.ActiveProject.Files[0]);
             }
             else
             {
