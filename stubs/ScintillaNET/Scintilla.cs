@@ -94,6 +94,13 @@ namespace ScintillaNET
         public void SetSel(int anchorPos, int currentPos)
         {
             Select(Math.Min(anchorPos, currentPos), Math.Abs(currentPos - anchorPos));
+            RaiseUpdateUI();
+        }
+
+        public new void SelectAll()
+        {
+            base.SelectAll();
+            RaiseUpdateUI();
         }
 
         public void SetSelection(int caret, int anchor)

@@ -1,0 +1,131 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using AiBot_IDE;
+using Xunit;
+
+namespace AiBot_IDE.Tests
+{
+    /// <summary>
+    /// The IDE started once for all tests, as Program starts it, on its own UI thread, with the
+    /// log server from bin/ running beside it. Tests act through Ui(...), which runs on that thread.
+    /// </summary>
+    public class Ide : IDisposable
+    {
+        private readonly Process logServer;
+        public readonly string Temp = Path.Combine(Path.GetTempPath(), "aibot-tests-" + Guid.NewGuid().ToString("N"));
+        public MainWindow Main;
+
+        public Ide()
+        {
+            Directory.CreateDirectory(Temp);
+            string exe = AppDomain.CurrentDomain.BaseDirectory;
+            logServer = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "bin/LogServer.exe\"") { UseShellExecute = false });
+            Thread ui = new Thread(() =>
+            {
+                MethodInfo main = typeof(MainWindow).Assembly.GetType("AiBot_IDE.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
+                main.Invoke(null, new object[] { new string[0] });
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            Until(() => Application.OpenForms.OfType<MainWindow>().Any(f => f.IsHandleCreated && f.Visible), 60000);
+            Main = Application.OpenForms.OfType<MainWindow>().First();
+            Until(() => Ui(() => G.Win_Main != null && G.Win_Home.Visible));
+        }
+
+        public void Dispose()
+        {
+            if (!logServer.HasExited) logServer.Kill();
+        }
+
+        public T Ui<T>(Func<T> f)
+        {
+            return (T)Main.Invoke(f);
+        }
+
+        public void Ui(Action a)
+        {
+            Main.Invoke(a);
+        }
+
+        /// <summary>
+        /// Waits for a condition, checked on the test thread while the UI thread goes on.
+        /// </summary>
+        public static void Until(Func<bool> condition, int ms = 15000)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (watch.ElapsedMilliseconds > ms) throw new TimeoutException("condition not met in " + ms + " ms");
+                Thread.Sleep(50);
+            }
+        }
+
+        /// <summary>
+        /// Lets the UI thread handle what is queued (timers, key strokes) for a while.
+        /// </summary>
+        public void Pump(int ms)
+        {
+            Thread.Sleep(ms);
+            Ui(() => { });
+        }
+
+        /// <summary>
+        /// Starts an action that shows a message box, answers the box and returns its text.
+        /// </summary>
+        public string Answer(Action action, DialogResult answer)
+        {
+            IAsyncResult done = Main.BeginInvoke(action);
+            Form box = null;
+            Until(() => (box = Ui(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible))) != null);
+            string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+            Ui(() => box.DialogResult = answer);
+            Main.EndInvoke(done);
+            return text;
+        }
+
+        /// <summary>
+        /// A private member of one of the IDE's objects (a menu item, a handler, a field).
+        /// </summary>
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+        }
+
+        public static void Call(object owner, string method, params object[] args)
+        {
+            owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(owner, args);
+        }
+
+        /// <summary>
+        /// Clicks a MainWindow menu item or tool button by its field name.
+        /// </summary>
+        public void Click(string item)
+        {
+            Ui(() => Item(item).PerformClick());
+        }
+
+        public ToolStripItem Item(string name)
+        {
+            return Field<ToolStripItem>(Main, name);
+        }
+
+        public string TempFile(string name, string text)
+        {
+            string path = Path.Combine(Temp, name);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, text);
+            return path;
+        }
+    }
+
+    [CollectionDefinition("IDE")]
+    public class IdeCollection : ICollectionFixture<Ide>
+    {
+    }
+}
