@@ -13,7 +13,7 @@ status=0
 xvfb-run -a -s "-screen 0 1280x900x24" bash -c '
   matchbox-window-manager -use_titlebar no &
   sleep 1
-  mono "$0/xunit.console.exe" "$0/AiBot_IDE.Tests.dll" -parallel none -noappdomain' "$out" > "$out/test.log" 2>&1 || status=$?
+  mono "$0/xunit.console.exe" "$0/AiBot_IDE.Tests.dll" -parallel none -noappdomain $FILTER' "$out" > "$out/test.log" 2>&1 || status=$?
 # The IDE starts bin/LogServer.exe again when its log socket closes at exit; stop that one.
 pkill -f "AiBot_IDE.Tests/bin/Release/bin.LogServer.exe" || true
 cat "$out/test.log"

@@ -80,13 +80,65 @@ namespace WeifenLuo.WinFormsUI.Docking
         public DockPaneStripBase CreateDockPaneStrip(DockPane pane) { return new PaneStrip(pane, palette); }
         public AutoHideStripBase CreateAutoHideStrip(DockPanel panel) { return new AutoHideStrip(panel, palette); }
         public DockPanel.AutoHideWindowControl CreateAutoHideWindow(DockPanel panel) { return new DockPanel.AutoHideWindowControl(panel); }
-        public DockWindow CreateDockWindow(DockPanel dockPanel, DockState dockState) { return new PlainDockWindow(dockPanel, dockState); }
+        public DockWindow CreateDockWindow(DockPanel dockPanel, DockState dockState)
+        {
+            if (dockState == DockState.Document) Activation.Attach(dockPanel);
+            return new PlainDockWindow(dockPanel, dockState);
+        }
+
         public DockPane.SplitterControlBase CreateSplitterControl(DockPane pane) { return new DockPane.SplitterControlBase(pane); }
         public SplitterBase CreateSplitterControl(ISplitterHost host) { return new WindowSplitter(host); }
         public DockPanel.DockDragHandler.DockIndicator CreateDockIndicator(DockPanel.DockDragHandler dockDragHandler) { return new DockPanel.DockDragHandler.DockIndicator(dockDragHandler); }
         public DockPanel.IPaneIndicator CreatePaneIndicator(ThemeBase theme) { return new PaneIndicator(palette); }
         public DockPanel.IPanelIndicator CreatePanelIndicator(DockStyle style, ThemeBase theme) { return new PanelIndicator(style, palette); }
         public DockOutlineBase CreateDockOutline() { return new NoOutline(); }
+    }
+
+    /// <summary>
+    /// Under Mono a docked content (a form that is not top-level) gets no Activated or Deactivate
+    /// of its own. They are raised here for the content the user works in: the one whose control
+    /// gets the focus, or the document a tab click (or Show, or Activate) brings to the front.
+    /// </summary>
+    internal class Activation
+    {
+        private static readonly Dictionary<DockPanel, Activation> panels = new Dictionary<DockPanel, Activation>();
+        private IDockContent active;
+
+        public static void Attach(DockPanel dockPanel)
+        {
+            Activation activation = new Activation();
+            panels[dockPanel] = activation;
+            dockPanel.ContentAdded += (sender, e) => activation.Watch(e.Content.DockHandler.Form, e.Content);
+            dockPanel.ContentRemoved += (sender, e) =>
+            {
+                if (activation.active == e.Content) activation.Set(null);
+            };
+        }
+
+        /// <summary>
+        /// The content becomes active when any of its controls, present or added later, gets the focus.
+        /// </summary>
+        private void Watch(Control control, IDockContent content)
+        {
+            control.GotFocus += (sender, e) => Set(content);
+            control.ControlAdded += (sender, e) => Watch(e.Control, content);
+            foreach (Control child in control.Controls) Watch(child, content);
+        }
+
+        public static void Set(DockPanel dockPanel, IDockContent content)
+        {
+            Activation activation;
+            if (dockPanel != null && panels.TryGetValue(dockPanel, out activation)) activation.Set(content);
+        }
+
+        private void Set(IDockContent content)
+        {
+            if (content == active) return;
+            IDockContent previous = active;
+            active = content;
+            if (previous != null) previous.OnDeactivate(EventArgs.Empty);
+            if (content != null) content.OnActivated(EventArgs.Empty);
+        }
     }
 
     internal class PlainDockWindow : DockWindow
@@ -181,6 +233,7 @@ namespace WeifenLuo.WinFormsUI.Docking
     internal class PaneStrip : DockPaneStripBase
     {
         private readonly Palette palette;
+        private IDockContent front;
 
         public PaneStrip(DockPane pane, Palette palette)
             : base(pane)
@@ -249,6 +302,16 @@ namespace WeifenLuo.WinFormsUI.Docking
         {
         }
 
+        protected override void OnRefreshChanges()
+        {
+            if (IsDocument && DockPane.ActiveContent != front)
+            {
+                front = DockPane.ActiveContent;
+                if (front != null) Activation.Set(DockPane.DockPanel, front);
+            }
+            Invalidate();
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             e.Graphics.Clear(palette.Background);
@@ -273,15 +336,7 @@ namespace WeifenLuo.WinFormsUI.Docking
             }
         }
 
-        protected override void OnRefreshChanges()
-        {
-            Invalidate();
-        }
     }
-
-    /// <summary>
-    /// The tabs of auto-hidden windows along the edges of the dock panel.
-    /// </summary>
     internal class AutoHideStrip : AutoHideStripBase
     {
         private static readonly DockState[] States = { DockState.DockTopAutoHide, DockState.DockBottomAutoHide, DockState.DockLeftAutoHide, DockState.DockRightAutoHide };
