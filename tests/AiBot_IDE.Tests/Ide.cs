@@ -2,6 +2,8 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net.Sockets;
+using System.Text;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -36,6 +38,18 @@ namespace AiBot_IDE.Tests
             Until(() => Application.OpenForms.OfType<MainWindow>().Any(f => f.IsHandleCreated && f.Visible), 60000);
             Main = Application.OpenForms.OfType<MainWindow>().First();
             Until(() => Ui(() => G.Win_Main != null && G.Win_Home.Visible));
+
+            // Lines reach the log panel once its heartbeat has made it known to the log server.
+            using (UdpClient probe = new UdpClient())
+            {
+                byte[] line = Encoding.Default.GetBytes("probe");
+                Until(() =>
+                {
+                    probe.Send(line, line.Length, "127.0.0.1", 21976);
+                    Thread.Sleep(200);
+                    return Ui(() => G.Win_Log.TextLog.Text.Contains("probe"));
+                }, 30000);
+            }
         }
 
         public void Dispose()
@@ -95,6 +109,11 @@ namespace AiBot_IDE.Tests
         public static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+        }
+
+        public static void SetField(object owner, string name, object value)
+        {
+            owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(owner, value);
         }
 
         public static void Call(object owner, string method, params object[] args)
