@@ -18,21 +18,6 @@ namespace AiBot_IDE.Tests
             this.ide = ide;
         }
 
-        /// <summary>
-        /// A new file in the active editor, with the caret at the start of the line holding text.
-        /// </summary>
-        private Scintilla NewEditor(string text = null)
-        {
-            ide.Click("TB_NewFile");
-            return ide.Ui(() =>
-            {
-                Scintilla edit = G.ActiveEdit.Window.Edit;
-                if (text != null) edit.Text = text;
-                edit.Focus();
-                return edit;
-            });
-        }
-
         private void Type(string keys)
         {
             ide.Ui(() => SendKeys.SendWait(keys));
@@ -43,7 +28,7 @@ namespace AiBot_IDE.Tests
         public void NewFileOpensNumberedTabWithTemplate()
         {
             int n = ide.Ui(() => G.WorkSpace.iNewFile);
-            Scintilla edit = NewEditor();
+            Scintilla edit = ide.NewEditor();
             ide.Ui(() =>
             {
                 Assert.Equal("新建脚本" + n + ".tbs", G.ActiveEdit.Window.Text);
@@ -58,7 +43,7 @@ namespace AiBot_IDE.Tests
         [Fact]
         public void UndoRedoAndButtonsFollowTheEditorState()
         {
-            Scintilla edit = NewEditor("one\ntwo\n");
+            Scintilla edit = ide.NewEditor("one\ntwo\n");
             ide.Ui(() =>
             {
                 edit.EmptyUndoBuffer();
@@ -82,7 +67,7 @@ namespace AiBot_IDE.Tests
         [Fact]
         public void CutAndCopyTakeTheWholeLineWhenNothingIsSelected()
         {
-            Scintilla edit = NewEditor("first\nsecond\nthird");
+            Scintilla edit = ide.NewEditor("first\nsecond\nthird");
             ide.Ui(() =>
             {
                 edit.SetSel(8, 8);
@@ -103,7 +88,7 @@ namespace AiBot_IDE.Tests
         [Fact]
         public void ZoomAndCaseMenus()
         {
-            Scintilla edit = NewEditor("say Hello now");
+            Scintilla edit = ide.NewEditor("say Hello now");
             ide.Ui(() =>
             {
                 float size = edit.Font.Size;
@@ -128,7 +113,7 @@ namespace AiBot_IDE.Tests
         [Fact]
         public void IndentAndOutdentTheSelectedLines()
         {
-            Scintilla edit = NewEditor("a\nb\nc");
+            Scintilla edit = ide.NewEditor("a\nb\nc");
             ide.Ui(() => edit.SetSel(0, 3));
             ide.Click("Menu_Indent");
             ide.Pump(300);
@@ -141,7 +126,7 @@ namespace AiBot_IDE.Tests
         [Fact]
         public void EditorPopupMenuActsOnItsEditor()
         {
-            Scintilla edit = NewEditor("alpha beta");
+            Scintilla edit = ide.NewEditor("alpha beta");
             ide.Ui(() =>
             {
                 SubWin_CodeEdit window = G.ActiveEdit.Window;
@@ -160,7 +145,7 @@ namespace AiBot_IDE.Tests
         [Fact]
         public void EnterKeepsTheIndentOfTheLineAbove()
         {
-            Scintilla edit = NewEditor("Function Main()\n        x = 1");
+            Scintilla edit = ide.NewEditor("Function Main()\n        x = 1");
             ide.Ui(() => edit.SetSel(edit.TextLength, edit.TextLength));
             Type("{ENTER}");
             Assert.Equal("Function Main()\n        x = 1\n\t\t", ide.Ui(() => edit.Text));
@@ -169,7 +154,7 @@ namespace AiBot_IDE.Tests
         [Fact]
         public void CallTipShowsForAKnownCommandAfterParenthesisAndOnDwell()
         {
-            Scintilla edit = NewEditor("");
+            Scintilla edit = ide.NewEditor("");
             Type("Sleep+9");
             Assert.StartsWith("Sleep (暂停)", ide.Ui(() => CallTip(edit)));
             Assert.Contains("Sleep(mSec)", ide.Ui(() => CallTip(edit)));
@@ -194,7 +179,7 @@ namespace AiBot_IDE.Tests
         [Fact]
         public void AutocompleteListPutsTheChosenCommandInTheText()
         {
-            Scintilla edit = NewEditor("");
+            Scintilla edit = ide.NewEditor("");
             Type("x = Sl");
             ide.Pump(600);
             ListBox list = ide.Ui(() => G.ActiveEdit.Window.Controls.OfType<ListBox>().FirstOrDefault(l => l.Visible));

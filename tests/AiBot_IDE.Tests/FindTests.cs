@@ -18,16 +18,6 @@ namespace AiBot_IDE.Tests
             this.ide = ide;
         }
 
-        private Scintilla NewEditor(string text)
-        {
-            ide.Click("TB_NewFile");
-            return ide.Ui(() =>
-            {
-                G.ActiveEdit.Window.Edit.Text = text;
-                return G.ActiveEdit.Window.Edit;
-            });
-        }
-
         private static T Find<T>(Form window, string text) where T : Control
         {
             return window.Controls.OfType<T>().First(c => c.Text == text);
@@ -36,7 +26,7 @@ namespace AiBot_IDE.Tests
         [Fact]
         public void QuickFindStartsWithTheSelectionAndFollowsTheTyping()
         {
-            Scintilla edit = NewEditor("abc Beta abc beta");
+            Scintilla edit = ide.NewEditor("abc Beta abc beta");
             ide.Ui(() =>
             {
                 edit.SetSel(4, 8);
@@ -60,7 +50,7 @@ namespace AiBot_IDE.Tests
         [Fact]
         public void FindDialogFindsNextWrapsAroundAndReportsNothingFound()
         {
-            Scintilla edit = NewEditor("one two one");
+            Scintilla edit = ide.NewEditor("one two one");
             ide.Ui(() =>
             {
                 edit.SetSel(0, 3);
@@ -92,7 +82,7 @@ namespace AiBot_IDE.Tests
         [Fact]
         public void ReplaceReplacesTheMatchAndReplaceAllEveryOne()
         {
-            Scintilla edit = NewEditor("cat catalog cat");
+            Scintilla edit = ide.NewEditor("cat catalog cat");
             ide.Ui(() =>
             {
                 edit.SetSel(0, 0);

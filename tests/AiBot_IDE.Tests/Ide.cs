@@ -134,6 +134,21 @@ namespace AiBot_IDE.Tests
             return Field<ToolStripItem>(Main, name);
         }
 
+        /// <summary>
+        /// A new file in the active editor, focused, holding the text when one is given.
+        /// </summary>
+        public ScintillaNET.Scintilla NewEditor(string text = null)
+        {
+            Click("TB_NewFile");
+            return Ui(() =>
+            {
+                ScintillaNET.Scintilla edit = G.ActiveEdit.Window.Edit;
+                if (text != null) edit.Text = text;
+                edit.Focus();
+                return edit;
+            });
+        }
+
         public string TempFile(string name, string text)
         {
             string path = Path.Combine(Temp, name);
