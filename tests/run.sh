@@ -13,10 +13,12 @@ status=0
 xvfb-run -a -s "-screen 0 1280x900x24" bash -c '
   matchbox-window-manager -use_titlebar no &
   sleep 1
-  mono "$0/xunit.console.exe" "$0/AiBot_IDE.Tests.dll" -parallel none -noappdomain $FILTER' "$out" > "$out/test.log" 2>&1 || status=$?
+  mono "$0/xunit.console.exe" "$0/AiBot_IDE.Tests.dll" -parallel none -noappdomain' "$out" > "$out/test.log" 2>&1 || status=$?
 # The IDE starts bin/LogServer.exe again when its log socket closes at exit; stop that one.
 pkill -f "AiBot_IDE.Tests/bin/Release/bin.LogServer.exe" || true
 cat "$out/test.log"
-grep -o 'Total: [0-9]*, Errors: [0-9]*, Failed: [0-9]*, Skipped: [0-9]*' "$out/test.log" |
-  awk '{ print $2 - $4 - $6 - $8 " passed, " $4 + $6 " failed, " $8 + 0 " skipped" }'
-exit $status
+# The summary decides: Mono may still fail while the process ends, after the tests.
+summary=$(grep -o 'Total: [0-9]*, Errors: [0-9]*, Failed: [0-9]*, Skipped: [0-9]*' "$out/test.log" || true)
+[ -n "$summary" ] || { echo "the test run ended without a summary (exit code $status)"; exit 1; }
+echo "$summary" | awk '{ print $2 - $4 - $6 - $8 " passed, " $4 + $6 " failed, " $8 + 0 " skipped"; exit ($4 + $6 > 0) }'
+

@@ -88,7 +88,7 @@ namespace AiBot_IDE
                     string strText = Encoding.Default.GetString(data, 0, data.Length);
                     strText = DateTime.Now.ToString("[yyyy.MM.dd hh:mm:ss] > ") + strText.Split('\0')[0] + System.Environment.NewLine;
                     System.Threading.Monitor.Enter(TextLog);
-                    TextLog.AppendText(strText);
+                    TextLog.Invoke(new SetTextCallback(TextLog.AppendText), strText);
                     System.Threading.Monitor.Exit(TextLog);
                 }
                 catch

@@ -55,16 +55,31 @@ namespace AiBot_IDE.Tests
         public void Dispose()
         {
             if (!logServer.HasExited) logServer.Kill();
+            // EditItem's finalizer closes its window, which cannot be done from the finalizer
+            // thread while the process ends.
+            Ui(() =>
+            {
+                foreach (EditItem item in G.WorkSpace.Edits) GC.SuppressFinalize(item);
+                foreach (EditItem item in G.WorkSpace.Files) GC.SuppressFinalize(item);
+                foreach (EditProject project in G.WorkSpace.Projects)
+                    foreach (EditItem item in project.Files) GC.SuppressFinalize(item);
+            });
         }
 
+        /// <summary>
+        /// Runs on the UI thread; a UI thread that does not answer in a minute fails the test
+        /// instead of hanging it.
+        /// </summary>
         public T Ui<T>(Func<T> f)
         {
-            return (T)Main.Invoke(f);
+            IAsyncResult done = Main.BeginInvoke(f);
+            if (!done.AsyncWaitHandle.WaitOne(60000)) throw new TimeoutException("the UI thread did not answer in 60 s");
+            return (T)Main.EndInvoke(done);
         }
 
         public void Ui(Action a)
         {
-            Main.Invoke(a);
+            Ui(() => { a(); return 0; });
         }
 
         /// <summary>

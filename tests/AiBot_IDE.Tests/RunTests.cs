@@ -74,6 +74,23 @@ namespace AiBot_IDE.Tests
         }
 
         [Fact]
+        public void LogPanelTakesManyLinesWhileTheWindowGoesOn()
+        {
+            using (System.Net.Sockets.UdpClient client = new System.Net.Sockets.UdpClient())
+            {
+                for (int i = 0; i < 100; i++)
+                {
+                    byte[] line = Encoding.Default.GetBytes("line " + i + "\0garbage");
+                    client.Send(line, line.Length, "127.0.0.1", 21976);
+                    System.Threading.Thread.Sleep(10);
+                    if (i % 20 == 0) ide.Ui(() => G.Win_Log.TextLog.ScrollToCaret());
+                }
+            }
+            WaitForLog("] > line 99" + System.Environment.NewLine);
+            Assert.DoesNotContain("garbage", Log());
+        }
+
+        [Fact]
         public void BuildingASavedFileBundlesItIntoAnExeBesideIt()
         {
             string file = ide.TempFile("build/app.tbs", "' app\n");

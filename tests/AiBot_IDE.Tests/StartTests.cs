@@ -75,6 +75,8 @@ namespace AiBot_IDE.Tests
                     ide.Item("Menu_Win_Log").PerformClick();
                     Ide.Call(ide.Main, "MainWindow_FormClosed", ide.Main, null);
                     G.Win_Log.Show(ide.Main.MainDock);
+                    // Closing said "del#" to the log server; the next heartbeat says "set#" again.
+                    Ide.Call(G.Win_Log, "Heartbeat_Tick", null, null);
                 });
                 Assert.Contains(log, File.ReadAllText(layout));
                 CopyFolder(AppDomain.CurrentDomain.BaseDirectory, copy);
