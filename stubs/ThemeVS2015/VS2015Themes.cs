@@ -255,7 +255,7 @@ namespace WeifenLuo.WinFormsUI.Docking
         /// <summary>
         /// Each tab as wide as its title, all shrunk alike when they do not fit.
         /// </summary>
-        private List<Rectangle> Layout()
+        private List<Rectangle> TabBounds()
         {
             List<Rectangle> bounds = new List<Rectangle>();
             int[] widths = new int[Tabs.Count];
@@ -277,7 +277,7 @@ namespace WeifenLuo.WinFormsUI.Docking
 
         protected override int HitTest(Point point)
         {
-            List<Rectangle> bounds = Layout();
+            List<Rectangle> bounds = TabBounds();
             for (int i = 0; i < bounds.Count; i++)
             {
                 if (bounds[i].Contains(point)) return i;
@@ -287,13 +287,13 @@ namespace WeifenLuo.WinFormsUI.Docking
 
         protected override Rectangle GetTabBounds(Tab tab)
         {
-            return Layout()[Tabs.IndexOf(tab)];
+            return TabBounds()[Tabs.IndexOf(tab)];
         }
 
         public override GraphicsPath GetOutline(int index)
         {
             GraphicsPath path = new GraphicsPath();
-            path.AddRectangle(RectangleToScreen(Layout()[index]));
+            path.AddRectangle(RectangleToScreen(TabBounds()[index]));
             path.AddRectangle(DockPane.RectangleToScreen(DockPane.DisplayingRectangle));
             return path;
         }
@@ -315,7 +315,7 @@ namespace WeifenLuo.WinFormsUI.Docking
         protected override void OnPaint(PaintEventArgs e)
         {
             e.Graphics.Clear(palette.Background);
-            List<Rectangle> bounds = Layout();
+            List<Rectangle> bounds = TabBounds();
             for (int i = 0; i < Tabs.Count; i++)
             {
                 IDockContent content = Tabs[i].Content;
@@ -357,7 +357,7 @@ namespace WeifenLuo.WinFormsUI.Docking
         /// <summary>
         /// Every tab with its bounds, laid one after another along its edge.
         /// </summary>
-        private List<KeyValuePair<Tab, Rectangle>> Layout()
+        private List<KeyValuePair<Tab, Rectangle>> TabBounds()
         {
             List<KeyValuePair<Tab, Rectangle>> result = new List<KeyValuePair<Tab, Rectangle>>();
             foreach (DockState state in States)
@@ -383,7 +383,7 @@ namespace WeifenLuo.WinFormsUI.Docking
 
         protected override IDockContent HitTest(Point point)
         {
-            foreach (KeyValuePair<Tab, Rectangle> item in Layout())
+            foreach (KeyValuePair<Tab, Rectangle> item in TabBounds())
             {
                 if (item.Value.Contains(point)) return item.Key.Content;
             }
@@ -392,7 +392,7 @@ namespace WeifenLuo.WinFormsUI.Docking
 
         protected override Rectangle GetTabBounds(Tab tab)
         {
-            foreach (KeyValuePair<Tab, Rectangle> item in Layout())
+            foreach (KeyValuePair<Tab, Rectangle> item in TabBounds())
             {
                 if (item.Key == tab) return item.Value;
             }
@@ -402,7 +402,7 @@ namespace WeifenLuo.WinFormsUI.Docking
         protected override void OnPaint(PaintEventArgs e)
         {
             e.Graphics.Clear(palette.Background);
-            foreach (KeyValuePair<Tab, Rectangle> item in Layout())
+            foreach (KeyValuePair<Tab, Rectangle> item in TabBounds())
             {
                 using (SolidBrush brush = new SolidBrush(palette.Inactive))
                 {

@@ -22,7 +22,7 @@ namespace AiBot_IDE.Tests
         /// <summary>
         /// A project file with every section EditProject.Load requires; the first file is open.
         /// </summary>
-        public static string MakeProject(Ide ide, string name, params string[] files)
+        internal static string MakeProject(Ide ide, string name, params string[] files)
         {
             JObject project = new JObject
             {
@@ -40,7 +40,7 @@ namespace AiBot_IDE.Tests
         /// <summary>
         /// A plugin folder in Modules/ with its setup.json and command.json.
         /// </summary>
-        public static void MakePlugin(string name, JObject setup)
+        internal static void MakePlugin(string name, JObject setup)
         {
             string folder = G.PlugPath.Replace('\\', '/') + name;
             Directory.CreateDirectory(folder);

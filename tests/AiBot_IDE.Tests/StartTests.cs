@@ -95,10 +95,13 @@ namespace AiBot_IDE.Tests
             Process program = Process.Start(new ProcessStartInfo("mono", "\"" + copy + "/AiBot_IDE.exe\"") { UseShellExecute = false });
             try
             {
-                Process quit = Process.Start(new ProcessStartInfo("timeout", "60 xdotool search --sync --name LayoutCheck windowactivate --sync key alt+F4") { UseShellExecute = false });
-                quit.WaitForExit();
-                Assert.Equal(0, quit.ExitCode);
-                Assert.True(program.WaitForExit(30000));
+                // Asked again until the program ends: the window may not be there yet, and xdotool
+                // gives up on a window that goes away while it looks.
+                Ide.Until(() =>
+                {
+                    Xdotool("search --name LayoutCheck windowactivate --sync key alt+F4");
+                    return program.WaitForExit(3000);
+                }, 90000);
             }
             finally
             {
@@ -109,6 +112,13 @@ namespace AiBot_IDE.Tests
             Assert.True(File.GetLastWriteTimeUtc(layout) > written);
             Assert.Contains(log, saved);
             Assert.Contains("<Pane ID=\"0\" DockState=\"DockLeft\" ActiveContent=\"0\">", saved);
+        }
+
+        private static void Xdotool(string arguments)
+        {
+            Process xdotool = Process.Start(new ProcessStartInfo("xdotool", arguments) { UseShellExecute = false, RedirectStandardError = true });
+            xdotool.StandardError.ReadToEnd();
+            xdotool.WaitForExit();
         }
 
         private static void CopyFolder(string from, string to)
