@@ -1050,11 +1050,11 @@ namespace AiBot_IDE
                 }
                 else
                 {
-                    // Every dot in the whole path is replaced, directories included. Example:
-                    // "D:\v1.2\task.tbs" gives "D:\v1_2\task_tbs_lzbot_test_boot.tbasic", which
-                    // sits in the original folder only when no directory name holds a dot.
-                    bootfile = Edit.FilePath.Replace(".", "_") + "_lzbot_test_boot.tbasic";
-                    mainfile = Edit.FilePath.Replace(".", "_") + "_lzbot_test_main.tbasic";
+                    // Only the file name's dots are replaced, so the files sit beside the script.
+                    // Example: "D:\v1.2\task.tbs" gives "D:\v1.2\task_tbs_lzbot_test_boot.tbasic".
+                    string testfile = Path.GetDirectoryName(Edit.FilePath) + @"\" + Path.GetFileName(Edit.FilePath).Replace(".", "_");
+                    bootfile = testfile + "_lzbot_test_boot.tbasic";
+                    mainfile = testfile + "_lzbot_test_main.tbasic";
                 }
 
                 // 分析文件扩展名，如果是专门的文件扩展名被我们忽略，因为代码已经是完整的

@@ -189,7 +189,11 @@ namespace AiBot_IDE
                     // Gives the page time to load so that AiBot_Help exists when the script runs.
                     G.Delay(60);
                     string Script = "AiBot_Help('" + Help + "');";
-                    G.Win_Help.HelpWeb.Document.InvokeScript("eval", new object[] { Script });
+                    // A WebBrowser without a browser engine (Mono) has no Document: the page stays blank.
+                    if (G.Win_Help.HelpWeb.Document != null)
+                    {
+                        G.Win_Help.HelpWeb.Document.InvokeScript("eval", new object[] { Script });
+                    }
                 }
             }
             G.Win_Help.Show();

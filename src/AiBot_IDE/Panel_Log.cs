@@ -86,7 +86,7 @@ namespace AiBot_IDE
                     // 读
                     byte[] data = Server.Receive(ref point);
                     string strText = Encoding.Default.GetString(data, 0, data.Length);
-                    strText = DateTime.Now.ToString("[yyyy.MM.dd hh:mm:ss] > ") + strText.Split('\0')[0] + System.Environment.NewLine;
+                    strText = DateTime.Now.ToString("[yyyy.MM.dd HH:mm:ss] > ") + strText.Split('\0')[0] + System.Environment.NewLine;
                     System.Threading.Monitor.Enter(TextLog);
                     TextLog.Invoke(new SetTextCallback(TextLog.AppendText), strText);
                     System.Threading.Monitor.Exit(TextLog);

@@ -31,77 +31,77 @@ namespace AiBot_IDE
 			#region ===初始化设置数据===
 			if (G.Option["Edit"] == null)
 			{
-				G.Option.AddBeforeSelf(new JObject("Edit"));
+				G.Option["Edit"] = new JObject();
 			}
 
 			if (G.Option["Edit"]["Style"] == null)
 			{
-				G.Option["Edit"].AddBeforeSelf(new JObject("Style"));
+				G.Option["Edit"]["Style"] = new JObject();
 			}
 
 			if (G.Option["Edit"]["Style"]["Default"] == null)
 			{
-				G.Option["Edit"]["Style"].AddBeforeSelf(new JObject("Default"));
+				G.Option["Edit"]["Style"]["Default"] = new JObject();
 			}
 
 			if (G.Option["Edit"]["Style"]["Default"]["ForeColor"] == null)
 			{
-				G.Option["Edit"]["Style"]["Default"].AddBeforeSelf(new JProperty("ForeColor", 0xFFE0E0E0));
+				G.Option["Edit"]["Style"]["Default"]["ForeColor"] = "#E0E0E0";
 			}
 
 			if (G.Option["Edit"]["Style"]["Default"]["BackColor"] == null)
 			{
-				G.Option["Edit"]["Style"]["Default"].AddBeforeSelf(new JProperty("BackColor", 0xFF303030));
+				G.Option["Edit"]["Style"]["Default"]["BackColor"] = "#303030";
 			}
 
 			if (G.Option["Edit"]["Style"]["Default"]["Hotspot"] == null)
 			{
-				G.Option["Edit"]["Style"]["Default"].AddBeforeSelf(new JProperty("Hotspot", false));
+				G.Option["Edit"]["Style"]["Default"]["Hotspot"] = false;
 			}
 
 			if (G.Option["Edit"]["Style"]["Default"]["Case"] == null)
 			{
-				G.Option["Edit"]["Style"]["Default"].AddBeforeSelf(new JProperty("Case", 0));
+				G.Option["Edit"]["Style"]["Default"]["Case"] = 0;
 			}
 
 			if (G.Option["Edit"]["Style"]["Default"]["Font"] == null)
 			{
-				G.Option["Edit"]["Style"]["Default"].AddBeforeSelf(new JObject("Font"));
+				G.Option["Edit"]["Style"]["Default"]["Font"] = new JObject();
 			}
 
 			if (G.Option["Edit"]["Style"]["Default"]["Font"]["Name"] == null)
 			{
-				G.Option["Edit"]["Style"]["Default"]["Font"].AddBeforeSelf(new JProperty("Name", "Consolas"));
+				G.Option["Edit"]["Style"]["Default"]["Font"]["Name"] = "Consolas";
 			}
 
 			if (G.Option["Edit"]["Style"]["Default"]["Font"]["Size"] == null)
 			{
-				G.Option["Edit"]["Style"]["Default"]["Font"].AddBeforeSelf(new JProperty("Size", 10));
+				G.Option["Edit"]["Style"]["Default"]["Font"]["Size"] = 10;
 			}
 
 			if (G.Option["Edit"]["Style"]["Default"]["Font"]["Bold"] == null)
 			{
-				G.Option["Edit"]["Style"]["Default"]["Font"].AddBeforeSelf(new JProperty("Bold", false));
+				G.Option["Edit"]["Style"]["Default"]["Font"]["Bold"] = false;
 			}
 
 			if (G.Option["Edit"]["Style"]["Default"]["Font"]["Italic"] == null)
 			{
-				G.Option["Edit"]["Style"]["Default"]["Font"].AddBeforeSelf(new JProperty("Italic", false));
+				G.Option["Edit"]["Style"]["Default"]["Font"]["Italic"] = false;
 			}
 
 			if (G.Option["Edit"]["Style"]["Default"]["Font"]["FillLine"] == null)
 			{
-				G.Option["Edit"]["Style"]["Default"]["Font"].AddBeforeSelf(new JProperty("FillLine", false));
+				G.Option["Edit"]["Style"]["Default"]["Font"]["FillLine"] = false;
 			}
 
 			if (G.Option["Edit"]["Style"]["Default"]["Font"]["Underline"] == null)
 			{
-				G.Option["Edit"]["Style"]["Default"]["Font"].AddBeforeSelf(new JProperty("Underline", false));
+				G.Option["Edit"]["Style"]["Default"]["Font"]["Underline"] = false;
 			}
 
 			if (G.Option["Edit"]["Style"]["Default"]["Font"]["Weight"] == null)
 			{
-				G.Option["Edit"]["Style"]["Default"]["Font"].AddBeforeSelf(new JProperty("Weight", 400));
+				G.Option["Edit"]["Style"]["Default"]["Font"]["Weight"] = 400;
 			}
 			#endregion
 

@@ -2,7 +2,8 @@
 // Own code, written from the IDE's calls: once MinFragmentLength word characters stand before the
 // caret and AppearInterval ms have passed, a list of the items whose Text starts with that fragment
 // (any case) opens below the caret. Up and Down move, Enter, Tab or a double-click puts the item's
-// Text in place of the fragment, Escape or a non-word character closes it.
+// Text in place of the fragment, Escape or a non-word character closes it. Every editor it is
+// given stays served until it is disposed; the list shows in the one the user types in.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -52,6 +53,7 @@ namespace AutocompleteMenuNS
         private readonly Timer timer = new Timer();
         private readonly ToolTip toolTip = new ToolTip();
         private ScintillaWrapper wrapper;
+        private Scintilla target;
         private int fragmentStart;
 
         public AutocompleteMenu()
@@ -74,26 +76,20 @@ namespace AutocompleteMenuNS
         public Size MaximumSize { get; set; } = new Size(180, 200);
 
         /// <summary>
-        /// The editor served now; setting another one leaves the previous editor alone.
+        /// The editor given last; the editors given before it stay served too.
         /// </summary>
         public ScintillaWrapper TargetControlWrapper
         {
             get { return wrapper; }
             set
             {
-                if (wrapper != null)
-                {
-                    Close();
-                    wrapper.Target.KeyDown -= Target_KeyDown;
-                    wrapper.Target.KeyPress -= Target_KeyPress;
-                    wrapper.Target.TextChanged -= Target_TextChanged;
-                }
                 wrapper = value;
                 if (wrapper != null)
                 {
                     wrapper.Target.KeyDown += Target_KeyDown;
                     wrapper.Target.KeyPress += Target_KeyPress;
                     wrapper.Target.TextChanged += Target_TextChanged;
+                    wrapper.Target.Disposed += Target_Disposed;
                 }
             }
         }
@@ -103,13 +99,24 @@ namespace AutocompleteMenuNS
             items.Add(item);
         }
 
-        private Scintilla Target
+        private void Target_Disposed(object sender, EventArgs e)
         {
-            get { return wrapper.Target; }
+            Scintilla edit = (Scintilla)sender;
+            edit.KeyDown -= Target_KeyDown;
+            edit.KeyPress -= Target_KeyPress;
+            edit.TextChanged -= Target_TextChanged;
+            edit.Disposed -= Target_Disposed;
+            if (edit == target)
+            {
+                Close();
+                target = null;
+            }
         }
 
         private void Target_TextChanged(object sender, EventArgs e)
         {
+            if (sender != target) Close();
+            target = (Scintilla)sender;
             timer.Stop();
             timer.Interval = Math.Max(1, AppearInterval);
             timer.Start();
@@ -122,7 +129,7 @@ namespace AutocompleteMenuNS
 
         private void Target_KeyDown(object sender, KeyEventArgs e)
         {
-            if (!list.Visible) return;
+            if (!list.Visible || sender != target) return;
             switch (e.KeyCode)
             {
                 case Keys.Up:
@@ -151,14 +158,14 @@ namespace AutocompleteMenuNS
         private void Timer_Tick(object sender, EventArgs e)
         {
             timer.Stop();
-            if (wrapper == null || !Target.Focused) return;
-            string text = Target.Text;
-            int caret = Math.Min(Target.CurrentPosition, text.Length);
+            if (target == null || !target.Focused) return;
+            string text = target.Text;
+            int caret = Math.Min(target.CurrentPosition, text.Length);
             int start = caret;
             while (start > 0 && (char.IsLetterOrDigit(text[start - 1]) || text[start - 1] == '_')) start--;
             string fragment = text.Substring(start, caret - start);
             list.Items.Clear();
-            if (Target.SelectionLength == 0 && fragment.Length >= MinFragmentLength)
+            if (target.SelectionLength == 0 && fragment.Length >= MinFragmentLength)
             {
                 foreach (AutocompleteItem item in items)
                 {
@@ -171,13 +178,14 @@ namespace AutocompleteMenuNS
                 return;
             }
             fragmentStart = start;
-            Control host = Target.Parent;
-            list.Font = Font ?? Target.Font;
+            // Shown in the main window, which outlives each editor's window.
+            Control host = target.TopLevelControl;
+            list.Font = Font ?? target.Font;
             list.ItemHeight = Math.Max(list.Font.Height, 18);
             list.BackColor = Colors.BackColor;
             list.Size = new Size(MaximumSize.Width, Math.Min(MaximumSize.Height, list.ItemHeight * list.Items.Count + 4));
-            Point caretPoint = Target.GetPositionFromCharIndex(caret);
-            list.Location = host.PointToClient(Target.PointToScreen(new Point(caretPoint.X, caretPoint.Y + Target.Font.Height + 2)));
+            Point caretPoint = target.GetPositionFromCharIndex(caret);
+            list.Location = host.PointToClient(target.PointToScreen(new Point(caretPoint.X, caretPoint.Y + target.Font.Height + 2)));
             if (list.Parent != host) host.Controls.Add(list);
             list.Visible = true;
             list.BringToFront();
@@ -188,10 +196,10 @@ namespace AutocompleteMenuNS
         {
             AutocompleteItem item = list.SelectedItem as AutocompleteItem;
             if (item == null) return;
-            Target.SetSel(fragmentStart, Target.CurrentPosition);
-            Target.ReplaceSelection(item.Text);
+            target.SetSel(fragmentStart, target.CurrentPosition);
+            target.ReplaceSelection(item.Text);
             Close();
-            Target.Focus();
+            target.Focus();
         }
 
         private void Close()

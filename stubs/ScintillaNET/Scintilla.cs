@@ -2,7 +2,9 @@
 // does not load under Mono). Own code, written from the IDE's calls: a RichTextBox that keeps its
 // own undo and redo history, with Scintilla's positions (indexes into Text), lines, events, call
 // tips and zoom. Styles, margins, markers and the lexer settings are kept; the Default style's
-// font and colours are applied to the whole text.
+// font and colours are applied to the whole text. Selections are set and read through Mono's
+// dependable paths (its Select may collapse a selection, and its SelectionLength counts a line end
+// as two), and the clipboard holds plain text, as Scintilla's does.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -55,6 +57,23 @@ namespace ScintillaNET
             get { return SelectionStart + SelectionLength; }
         }
 
+        public override int SelectionLength
+        {
+            get { return SelectedText.Length; }
+            set { base.SelectionLength = value; }
+        }
+
+        /// <summary>
+        /// Collapses the selection first: Mono's own Select keeps the previous length in between
+        /// and may end with nothing selected.
+        /// </summary>
+        public new void Select(int start, int length)
+        {
+            base.SelectionLength = 0;
+            SelectionStart = start;
+            if (length > 0) base.SelectionLength = length;
+        }
+
         public int CurrentPosition
         {
             get { return SelectionEnd; }
@@ -99,7 +118,7 @@ namespace ScintillaNET
 
         public new void SelectAll()
         {
-            base.SelectAll();
+            Select(0, TextLength);
             RaiseUpdateUI();
         }
 
@@ -131,6 +150,22 @@ namespace ScintillaNET
         public new void Clear()
         {
             SelectedText = "";
+        }
+
+        public new void Copy()
+        {
+            if (SelectionLength > 0) Clipboard.SetText(SelectedText);
+        }
+
+        public new void Cut()
+        {
+            Copy();
+            Clear();
+        }
+
+        public new void Paste()
+        {
+            if (CanPaste) ReplaceSelection(Clipboard.GetText());
         }
         #endregion
 
@@ -208,6 +243,7 @@ namespace ScintillaNET
                 shownText = text;
             }
             base.OnTextChanged(e);
+            Invalidate(true);
             if (typedChar.HasValue && !restoring)
             {
                 char c = typedChar.Value;
@@ -220,6 +256,15 @@ namespace ScintillaNET
         protected override void OnSelectionChanged(EventArgs e)
         {
             base.OnSelectionChanged(e);
+            RaiseUpdateUI();
+        }
+
+        /// <summary>
+        /// Mono raises no SelectionChanged for a selection made with the mouse.
+        /// </summary>
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
             RaiseUpdateUI();
         }
 
@@ -241,8 +286,9 @@ namespace ScintillaNET
         }
 
         /// <summary>
-        /// Undo, redo, indent and outdent keys go to this control's own history and lines; the
-        /// KeyDown handlers (the autocomplete list) see each key first.
+        /// Undo, redo, select all, paste, indent and outdent keys go to this control's own
+        /// history, selection, clipboard text and lines; the KeyDown handlers (the autocomplete
+        /// list) see each key first.
         /// </summary>
         protected override void OnKeyDown(KeyEventArgs e)
         {
@@ -250,6 +296,8 @@ namespace ScintillaNET
             if (e.Handled) return;
             if (e.KeyData == (Keys.Control | Keys.Z)) Undo();
             else if (e.KeyData == (Keys.Control | Keys.Y)) Redo();
+            else if (e.KeyData == (Keys.Control | Keys.A)) SelectAll();
+            else if (e.KeyData == (Keys.Control | Keys.V)) Paste();
             else if (e.KeyData == Keys.Tab) Indent();
             else if (e.KeyData == (Keys.Shift | Keys.Tab)) Outdent();
             else return;
@@ -336,7 +384,8 @@ namespace ScintillaNET
         public void CallTipShow(int position, string definition)
         {
             Point p = GetPositionFromCharIndex(position);
-            callTip.Show(definition, this, p.X, p.Y + Font.Height + 4);
+            // A tool tip takes "&" for a mnemonic; "&&" shows one "&".
+            callTip.Show(definition.Replace("&", "&&"), this, p.X, p.Y + Font.Height + 4);
         }
 
         public void CallTipCancel()

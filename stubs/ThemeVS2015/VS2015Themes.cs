@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace WeifenLuo.WinFormsUI.Docking
@@ -96,8 +97,11 @@ namespace WeifenLuo.WinFormsUI.Docking
 
     /// <summary>
     /// Under Mono a docked content (a form that is not top-level) gets no Activated or Deactivate
-    /// of its own. They are raised here for the content the user works in: the one whose control
-    /// gets the focus, or the document a tab click (or Show, or Activate) brings to the front.
+    /// of its own. They are raised here for documents as for the MDI children of the main window:
+    /// for the document whose control gets the focus, or that a tab click (or Show, or Activate)
+    /// brings to the front; the focus in a tool window leaves the active document as it is. When
+    /// the main window closes, each document gets its FormClosing first, and a Cancel there keeps
+    /// the window open.
     /// </summary>
     internal class Activation
     {
@@ -113,14 +117,37 @@ namespace WeifenLuo.WinFormsUI.Docking
             {
                 if (activation.active == e.Content) activation.Set(null);
             };
+            dockPanel.ParentChanged += (sender, e) =>
+            {
+                Form main = dockPanel.Parent as Form;
+                if (main != null) main.FormClosing += (s, closing) => CloseDocuments(dockPanel, closing);
+            };
+        }
+
+        private static void CloseDocuments(DockPanel dockPanel, FormClosingEventArgs e)
+        {
+            MethodInfo onFormClosing = typeof(Form).GetMethod("OnFormClosing", BindingFlags.NonPublic | BindingFlags.Instance);
+            FormClosingEventArgs closing = new FormClosingEventArgs(CloseReason.MdiFormClosing, e.Cancel);
+            foreach (IDockContent document in new List<IDockContent>(dockPanel.Documents))
+            {
+                onFormClosing.Invoke(document.DockHandler.Form, new object[] { closing });
+                if (closing.Cancel)
+                {
+                    e.Cancel = true;
+                    return;
+                }
+            }
         }
 
         /// <summary>
-        /// The content becomes active when any of its controls, present or added later, gets the focus.
+        /// A document becomes active when any of its controls, present or added later, gets the focus.
         /// </summary>
         private void Watch(Control control, IDockContent content)
         {
-            control.GotFocus += (sender, e) => Set(content);
+            control.GotFocus += (sender, e) =>
+            {
+                if (content.DockHandler.DockState == DockState.Document) Set(content);
+            };
             control.ControlAdded += (sender, e) => Watch(e.Control, content);
             foreach (Control child in control.Controls) Watch(child, content);
         }

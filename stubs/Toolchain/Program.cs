@@ -1,7 +1,8 @@
 // Stand-in for the thinBasic toolchain and the tools the IDE starts (other programs, not served
 // anywhere): one small program that the build copies under each of their names and that acts by
 // the name it was started under. It runs no BASIC.
-//   LogServer            relays log lines over UDP on 127.0.0.1:21976 ("set#<pid>" / "del#<pid>").
+//   LogServer            relays log lines over UDP on 127.0.0.1:21976 ("set#<pid>" / "del#<pid>");
+//                        a second copy exits at once.
 //   Runner, Debug        start the interpreter given first with the boot and main files, wait,
 //                        and log its exit code.
 //   thinBasic(c)         read the boot file and its #include Once "file" lines, logging each file.
@@ -55,11 +56,21 @@ namespace Toolchain
 
         /// <summary>
         /// Remembers each sender of "set#pid", forgets it on "del#pid", and forwards every other
-        /// datagram to the senders it remembers.
+        /// datagram to the senders it remembers. Exits at once when another copy holds the port
+        /// (Mono binds with SO_REUSEADDR unless told not to).
         /// </summary>
         private static int LogServer()
         {
-            UdpClient server = new UdpClient(new IPEndPoint(IPAddress.Loopback, LogPort));
+            UdpClient server = new UdpClient();
+            server.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, false);
+            try
+            {
+                server.Client.Bind(new IPEndPoint(IPAddress.Loopback, LogPort));
+            }
+            catch (SocketException)
+            {
+                return 1;
+            }
             Dictionary<string, IPEndPoint> clients = new Dictionary<string, IPEndPoint>();
             while (true)
             {

@@ -1,5 +1,7 @@
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Newtonsoft.Json.Linq;
 using ScintillaNET;
 using Xunit;
 
@@ -41,6 +43,31 @@ namespace AiBot_IDE.Tests
         }
 
         [Fact]
+        public void MissingDefaultStyleOptionsTakeTheirDefaults()
+        {
+            JObject options = (JObject)G.Option.DeepClone();
+            JObject style = (JObject)G.Option["Edit"]["Style"]["Default"];
+            style.Remove("ForeColor");
+            style.Remove("BackColor");
+            style.Remove("Font");
+            try
+            {
+                Scintilla edit = ide.NewEditor();
+                ide.Ui(() =>
+                {
+                    Assert.Equal(ColorTranslator.FromHtml("#E0E0E0").ToArgb(), edit.Styles[Style.Default].ForeColor.ToArgb());
+                    Assert.Equal(ColorTranslator.FromHtml("#303030").ToArgb(), edit.BackColor.ToArgb());
+                    Assert.Equal("Consolas", edit.Styles[Style.Default].Font);
+                    Assert.Equal(10, edit.Styles[Style.Default].Size);
+                });
+            }
+            finally
+            {
+                G.Option = options;
+            }
+        }
+
+        [Fact]
         public void UndoRedoAndButtonsFollowTheEditorState()
         {
             Scintilla edit = ide.NewEditor("one\ntwo\n");
@@ -78,10 +105,10 @@ namespace AiBot_IDE.Tests
                 ide.Main.TB_Cut.PerformClick();
                 Assert.Equal("second\nthird", edit.Text);
                 Assert.Equal("first\n", Clipboard.GetText());
-                edit.SetSel(edit.Text.Length, edit.Text.Length);
+                edit.SetSel(7, 7);
                 Assert.True(ide.Main.TB_Paste.Enabled);
                 ide.Main.TB_Paste.PerformClick();
-                Assert.Equal("second\nthirdfirst\n", edit.Text);
+                Assert.Equal("second\nfirst\nthird", edit.Text);
             });
         }
 
@@ -113,14 +140,15 @@ namespace AiBot_IDE.Tests
         [Fact]
         public void IndentAndOutdentTheSelectedLines()
         {
-            Scintilla edit = ide.NewEditor("a\nb\nc");
-            ide.Ui(() => edit.SetSel(0, 3));
+            string text = "Uses \"Console\"\r\nDIM A AS STRING\r\nFunction Main() As Long\r\n    Sleep(1)\r\nEnd Function\r\n";
+            Scintilla edit = ide.NewEditor(text);
+            ide.Ui(() => edit.SetSel(edit.Lines[1].Position, edit.Lines[3].Position));
             ide.Click("Menu_Indent");
             ide.Pump(300);
-            Assert.Equal("\ta\n\tb\nc", ide.Ui(() => edit.Text));
+            Assert.Equal(text.Replace("\nDIM", "\n\tDIM").Replace("\nFunction", "\n\tFunction"), ide.Ui(() => edit.Text));
             ide.Click("Menu_Outdent");
             ide.Pump(300);
-            Assert.Equal("a\nb\nc", ide.Ui(() => edit.Text));
+            Assert.Equal(text, ide.Ui(() => edit.Text));
         }
 
         [Fact]
@@ -179,14 +207,21 @@ namespace AiBot_IDE.Tests
         [Fact]
         public void AutocompleteListPutsTheChosenCommandInTheText()
         {
-            Scintilla edit = ide.NewEditor("");
+            Scintilla first = ide.NewEditor("");
+            Scintilla second = ide.NewEditor("");
+            ide.Ui(() =>
+            {
+                ((SubWin_CodeEdit)first.FindForm()).Activate();
+                first.Focus();
+            });
             Type("x = Sl");
             ide.Pump(600);
-            ListBox list = ide.Ui(() => G.ActiveEdit.Window.Controls.OfType<ListBox>().FirstOrDefault(l => l.Visible));
+            ListBox list = ide.Ui(() => ide.Main.Controls.OfType<ListBox>().FirstOrDefault(l => l.Visible));
             Assert.NotNull(list);
             Assert.Equal(1, ide.Ui(() => list.Items.Count));
             Type("{ENTER}");
-            Assert.Equal("x = Sleep", ide.Ui(() => edit.Text));
+            Assert.Equal("x = Sleep", ide.Ui(() => first.Text));
+            Assert.Equal("", ide.Ui(() => second.Text));
             Assert.False(ide.Ui(() => list.Visible));
         }
     }

@@ -82,7 +82,7 @@ namespace AiBot_IDE.Tests
         [Fact]
         public void ReplaceReplacesTheMatchAndReplaceAllEveryOne()
         {
-            Scintilla edit = ide.NewEditor("cat catalog cat");
+            Scintilla edit = ide.NewEditor("cat\ncatalog cat");
             ide.Ui(() =>
             {
                 edit.SetSel(0, 0);
@@ -96,17 +96,18 @@ namespace AiBot_IDE.Tests
 
                 Find<Button>(window, "查找下一个").PerformClick();
                 Find<Button>(window, "替换").PerformClick();
-                Assert.Equal("dog catalog cat", edit.Text);
+                Assert.Equal("dog\ncatalog cat", edit.Text);
                 Assert.Equal(12, edit.SelectionStart);
 
                 Find<Button>(window, "全部替换").PerformClick();
-                Assert.Equal("dog catalog dog", edit.Text);
+                Assert.Equal("dog\ncatalog dog", edit.Text);
 
+                edit.SetSel(edit.TextLength, edit.TextLength);
                 boxes[0].Text = "d(o)g";
                 boxes[1].Text = "$1x";
                 Find<CheckBox>(window, "正则表达式").Checked = true;
                 Find<Button>(window, "全部替换").PerformClick();
-                Assert.Equal("ox catalog ox", edit.Text);
+                Assert.Equal("ox\ncatalog ox", edit.Text);
                 Assert.Equal("已替换 2 处。", window.Controls.OfType<Label>().Last().Text);
                 Find<CheckBox>(window, "正则表达式").Checked = false;
                 Find<CheckBox>(window, "全字匹配").Checked = false;

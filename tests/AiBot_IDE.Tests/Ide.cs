@@ -56,10 +56,16 @@ namespace AiBot_IDE.Tests
         {
             if (!logServer.HasExited) logServer.Kill();
             // EditItem's finalizer closes its window, which cannot be done from the finalizer
-            // thread while the process ends.
+            // thread while the process ends; and Mono closes the main window then, which asks
+            // about each edited file and changed project.
             Ui(() =>
             {
-                foreach (EditItem item in G.WorkSpace.Edits) GC.SuppressFinalize(item);
+                foreach (EditItem item in G.WorkSpace.Edits)
+                {
+                    item.Window.Edit.SetSavePoint();
+                    GC.SuppressFinalize(item);
+                }
+                foreach (EditProject project in G.WorkSpace.Projects) project.IsChange = false;
                 foreach (EditItem item in G.WorkSpace.Files) GC.SuppressFinalize(item);
                 foreach (EditProject project in G.WorkSpace.Projects)
                     foreach (EditItem item in project.Files) GC.SuppressFinalize(item);
@@ -109,13 +115,28 @@ namespace AiBot_IDE.Tests
         /// </summary>
         public string Answer(Action action, DialogResult answer)
         {
+            return Answers(action, answer)[0];
+        }
+
+        /// <summary>
+        /// Starts an action that shows one message box after another, answers each in turn and
+        /// returns their texts.
+        /// </summary>
+        public string[] Answers(Action action, params DialogResult[] answers)
+        {
             IAsyncResult done = Main.BeginInvoke(action);
+            string[] texts = new string[answers.Length];
             Form box = null;
-            Until(() => (box = Ui(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible))) != null);
-            string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
-            Ui(() => box.DialogResult = answer);
+            for (int i = 0; i < answers.Length; i++)
+            {
+                Form previous = box;
+                Until(() => (box = Ui(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible && f != previous))) != null);
+                texts[i] = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                DialogResult answer = answers[i];
+                Ui(() => box.DialogResult = answer);
+            }
             Main.EndInvoke(done);
-            return text;
+            return texts;
         }
 
         /// <summary>

@@ -82,7 +82,10 @@ namespace AiBot_IDE.Tests
             {
                 G.Win_Help.Hide();
                 TreeView tree = G.Win_CommandList.CommandList;
-                tree.SelectedNode = Node(Node(tree.Nodes[0].Nodes, "核心命令").Nodes, "DoEvents (处理消息)");
+                // MsgBox has a Help block: the help page's script call is skipped where the
+                // WebBrowser has no Document (Mono).
+                tree.SelectedNode = Node(tree.Nodes[0].Nodes, "核心命令").Nodes[0];
+                Assert.NotNull(((JObject)tree.SelectedNode.Tag)["Help"]);
                 Assert.False(G.Win_Help.IsHidden);
             });
         }
@@ -97,9 +100,9 @@ namespace AiBot_IDE.Tests
                 edit.Text = "    x = 1";
                 edit.SetSel(edit.TextLength, edit.TextLength);
                 TreeView tree = G.Win_CommandList.CommandList;
+                // The command list gets the focus, as a click does; the editor stays active.
+                tree.Focus();
                 TreeNode core = Node(tree.Nodes[0].Nodes, "核心命令");
-                // A command without Help: selecting one with Help reaches for the help page's
-                // script, which Mono's WebBrowser has no engine for.
                 TreeNode doEvents = Node(core.Nodes, "DoEvents (处理消息)");
                 tree.SelectedNode = doEvents;
                 Ide.Call(G.Win_CommandList, "CommandList_NodeMouseDoubleClick", tree, new TreeNodeMouseClickEventArgs(doEvents, MouseButtons.Left, 2, 0, 0));
@@ -126,6 +129,7 @@ namespace AiBot_IDE.Tests
                 var edit = G.ActiveEdit.Window.Edit;
                 edit.Text = "body";
                 Ide.Field<ToolStripMenuItem>(G.Win_CommandList, "Tool_View1").PerformClick();
+                G.Win_CommandList.CommandList.Focus();
                 TreeNode plugin = Node(G.Win_CommandList.CommandList.Nodes[0].LastNode.Nodes, "CodeLib");
                 Ide.SetField(G.Win_CommandList, "CurNode", plugin);
                 Ide.Call(G.Win_CommandList, "Menu_Module_Import_Click", null, null);

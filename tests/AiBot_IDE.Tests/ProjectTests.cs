@@ -118,6 +118,8 @@ namespace AiBot_IDE.Tests
             EditProject proj = OpenProject(file);
             ide.Ui(() =>
             {
+                // The home page, another document, takes the activation from the project's editor.
+                G.Win_Home.Show(ide.Main.MainDock);
                 G.Win_Project.WorkTree.Focus();
                 G.Win_Project.WorkTree.SelectedNode = proj.RootNode;
                 proj.Project_Description = "renamed";
@@ -140,17 +142,30 @@ namespace AiBot_IDE.Tests
             EditProject proj = OpenProject(file);
             ide.Ui(() =>
             {
-                ((EditItem)proj.Files[0]).Window.Activate();
-                G.ActiveEdit = (EditItem)proj.Files[0];
-                Ide.Call(G.Win_CommandList, "ImportModule", JObject.Parse(File.ReadAllText(G.PlugPath.Replace('\\', '/') + "NetLib/command.json")));
+                foreach (EditItem open in G.WorkSpace.Edits) open.Window.Edit.SetSavePoint();
+                foreach (EditProject open in G.WorkSpace.Projects) open.IsChange = false;
+                EditItem main = (EditItem)proj.Files[0];
+                main.Window.Activate();
+                main.Window.Edit.Text = "' edited";
+                // The plugin is picked in the command list, as a click does.
+                Ide.Field<ToolStripMenuItem>(G.Win_CommandList, "Tool_View3").PerformClick();
+                TreeView tree = G.Win_CommandList.CommandList;
+                tree.Focus();
+                Ide.SetField(G.Win_CommandList, "CurNode", tree.Nodes[0].LastNode.Nodes.Cast<TreeNode>().First(n => n.Text.StartsWith("NetLib")));
+                Ide.Call(G.Win_CommandList, "Menu_Module_Import_Click", null, null);
+                Assert.Same(main, G.ActiveEdit);
                 Assert.Equal(new[] { "BaseLib", "NetLib" }, proj.Librarys.Cast<string>());
                 Assert.True(proj.IsChange);
                 Assert.Equal(new[] { "BaseLib", "NetLib" }, proj.LibsNode.Nodes.Cast<TreeNode>().Select(n => n.Text));
             });
 
-            string question = ide.Answer(() => ide.Main.Close(), DialogResult.Cancel);
-            Assert.Equal("已打开的工程（import）有修改，是否保存？", question);
+            // Each edited document is asked first, then each changed project; a Cancel keeps the IDE.
+            string[] questions = ide.Answers(() => ide.Main.Close(), DialogResult.Cancel, DialogResult.Cancel);
+            Assert.Equal(new[] { "是否将更改保存到 main.tbs ？", "已打开的工程（import）有修改，是否保存？" }, questions);
             Assert.True(ide.Ui(() => ide.Main.Visible));
+            ide.Answers(() => ide.Main.Close(), DialogResult.No, DialogResult.Cancel);
+            Assert.True(ide.Ui(() => ide.Main.Visible));
+            Assert.Equal("' main.tbs\n", File.ReadAllText(Path.Combine(Path.GetDirectoryName(file), "main.tbs")));
 
             ide.Ui(() => proj.Save());
             Assert.Equal(new[] { "BaseLib", "NetLib" }, JObject.Parse(File.ReadAllText(file))["Library"].Select(l => (string)l));

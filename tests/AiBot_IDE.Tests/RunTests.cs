@@ -52,18 +52,19 @@ namespace AiBot_IDE.Tests
         [Fact]
         public void RunningASavedFileWritesBootAndMainBesideItAndLogsTheRun()
         {
-            string file = ide.TempFile("run/job.tbs", "MsgBox(0, \"job\")\n");
+            // A dot in the folder's name stays; only the file name's dots are replaced.
+            string file = ide.TempFile("run/v1.2/job.tbs", "MsgBox(0, \"job\")\n");
             OpenLoose(file);
             ide.Ui(() => G.Win_Log.TextLog.Text = "old line");
             ide.Click("TB_RunScript");
             Assert.DoesNotContain("old line", Log());
-            string boot = Path.Combine(ide.Temp, "run/job_tbs_lzbot_test_boot.tbasic");
-            string main = Path.Combine(ide.Temp, "run/job_tbs_lzbot_test_main.tbasic");
+            string boot = Path.Combine(ide.Temp, "run/v1.2") + "\\job_tbs_lzbot_test_boot.tbasic";
+            string main = Path.Combine(ide.Temp, "run/v1.2") + "\\job_tbs_lzbot_test_main.tbasic";
             Assert.Equal(Read(G.OptPath + "bootD.tbs") + "\r\n// 引入代码主文件\r\n#include Once \"" + main + "\"\r\n", Read(boot));
             Assert.Equal("MsgBox(0, \"job\")\n", Read(main));
             WaitForLog("Runner: job_tbs_lzbot_test_boot.tbasic exited with code 0");
             Assert.Contains("thinBasic: read " + main + " (1 lines)", Log());
-            Assert.Matches(@"\[\d{4}\.\d\d\.\d\d \d\d:\d\d:\d\d\] > thinBasic: read ", Log());
+            Assert.Matches(@"\[\d{4}\.\d\d\.\d\d (" + System.DateTime.Now.AddMinutes(-1).ToString("HH") + "|" + System.DateTime.Now.ToString("HH") + @"):\d\d:\d\d\] > thinBasic: read ", Log());
             Assert.True(ide.Ui(() => G.Win_Log.Visible));
 
             ide.Click("Menu_DebugRunScript");
