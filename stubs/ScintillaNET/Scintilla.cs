@@ -243,6 +243,7 @@ namespace ScintillaNET
                 shownText = text;
             }
             base.OnTextChanged(e);
+            // Mono may leave the lines below a multi-line insertion painted as they were.
             Invalidate(true);
             if (typedChar.HasValue && !restoring)
             {
