@@ -167,20 +167,21 @@ namespace AiBot_IDE
             sv.DefaultExt = ".tbs";
             if (sv.ShowDialog() != DialogResult.Cancel)
             {
-                // A loose file is renamed in place; a project file is copied instead and the copy
-                // opens as a separate file, leaving the project entry pointing at the original.
+                // A loose file is renamed in place; a project file's text is written to the new
+                // file instead, which opens as a separate file, leaving the project entry pointing
+                // at the original.
                 if (Edit.Project == null)
                 {
                     Edit.FilePath = sv.FileName;
                     Edit.FileName = Path.GetFileName(Edit.FilePath);
                     Edit.Window.Text = Edit.FileName;
-                    G.WriteFile(Edit.FilePath, Edit.Window.Edit.Text);
+                    WriteCode(Edit.FilePath, Edit.Window.Edit.Text);
                     Edit.Window.Edit.SetSavePoint();
                     History_Add("代码", Path.GetFileNameWithoutExtension(Edit.FilePath), Edit.FilePath);
                 }
                 else
                 {
-                    File.Copy(Edit.FilePath, sv.FileName, true);
+                    WriteCode(sv.FileName, Edit.Window.Edit.Text);
                     Open(sv.FileName);
                 }
                 return true;
@@ -195,10 +196,22 @@ namespace AiBot_IDE
             }
             else
             {
-                G.WriteFile(Edit.FilePath, Edit.Window.Edit.Text);
+                WriteCode(Edit.FilePath, Edit.Window.Edit.Text);
                 Edit.Window.Edit.SetSavePoint();
             }
             return true;
+        }
+
+        /// <summary>
+        /// Writes a code file in the encoding EditItem.Create reads it with: UTF-8 for .tbasicu,
+        /// ANSI for the rest.
+        /// </summary>
+        private static void WriteCode(string sPath, string sText)
+        {
+            if (Path.GetExtension(sPath).ToLower() == ".tbasicu")
+                G.WriteFile_Utf8(sPath, sText);
+            else
+                G.WriteFile(sPath, sText);
         }
         public static bool SaveAllFile_ThinBasic()
         {

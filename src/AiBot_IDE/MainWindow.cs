@@ -1267,7 +1267,7 @@ namespace AiBot_IDE
                 {
                     proj.Build_FileVersion4 += 1;
                 }
-                else if (proj.Build_FileVersionAutoAdd == 1 || proj.Build_FileVersionAutoAdd == 2)
+                else if (proj.Build_FileVersionAutoAdd == 2)
                 {
                     proj.Build_FileVersion4 += 1;
                 }

@@ -183,6 +183,7 @@ namespace AiBot_IDE
             // Blocks the UI thread until the generator exits, so the project files exist before
             // the editor opens them.
             process.WaitForExit();
+            process.Dispose();
             // Closing first raises FormClosed, which clears G.Win_NewProj, and only then opens the
             // result.
             base.Close();

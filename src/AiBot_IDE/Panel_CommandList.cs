@@ -360,7 +360,8 @@ namespace AiBot_IDE
                 Tool_View4.Checked = true;
             }
 
-            // The keyword table is refilled by RecuCommandList during this rebuild.
+            // The keyword table and the autocomplete items are refilled by RecuCommandList during
+            // this rebuild.
             G.FuncInfo.Clear();
 
             // The autocomplete menu is created and styled once and then shared through G.
@@ -379,6 +380,7 @@ namespace AiBot_IDE
                 G.AutoComplete.Colors.HighlightingColor = Color.FromArgb(128, 128, 128);
                 G.AutoComplete.MaximumSize = new System.Drawing.Size(360, 320);
             }
+            G.AutoComplete.SetAutocompleteItems(new AutocompleteItem[0]);
 
             this.CommandList.Nodes.Clear();
 

@@ -726,11 +726,11 @@ namespace AiBot_IDE
 
 			sTip = sTip.Replace("<br>", "\n");
 			sTip = sTip.Replace("&nbsp;", " ");
-			sTip = sTip.Replace("&amp;", "&");
 			sTip = sTip.Replace("&lt;", "<");
 			sTip = sTip.Replace("&gt;", ">");
 			sTip = sTip.Replace("&apos;", "\'");
 			sTip = sTip.Replace("&quot;", "\"");
+			sTip = sTip.Replace("&amp;", "&");
 
 			this.Edit.CallTipShow(iPos, sTip);
 		}

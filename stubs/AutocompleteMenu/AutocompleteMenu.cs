@@ -99,6 +99,12 @@ namespace AutocompleteMenuNS
             items.Add(item);
         }
 
+        public void SetAutocompleteItems(IEnumerable<AutocompleteItem> items)
+        {
+            this.items.Clear();
+            this.items.AddRange(items);
+        }
+
         private void Target_Disposed(object sender, EventArgs e)
         {
             Scintilla edit = (Scintilla)sender;

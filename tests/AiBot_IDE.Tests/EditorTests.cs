@@ -207,6 +207,8 @@ namespace AiBot_IDE.Tests
         [Fact]
         public void AutocompleteListPutsTheChosenCommandInTheText()
         {
+            // A label style change rebuilds the command tree, which fills the list again.
+            ide.Ui(() => Ide.Field<ToolStripMenuItem>(G.Win_CommandList, "Tool_View3").PerformClick());
             Scintilla first = ide.NewEditor("");
             Scintilla second = ide.NewEditor("");
             ide.Ui(() =>

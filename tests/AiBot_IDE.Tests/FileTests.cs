@@ -1,5 +1,7 @@
+using System;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -123,6 +125,29 @@ namespace AiBot_IDE.Tests
                 Assert.DoesNotContain(G.Win_Project.WorkTree.Nodes[0].Nodes.Cast<TreeNode>(), n => n.Tag == item);
                 Assert.Equal("new text", File.ReadAllText(file));
             });
+        }
+
+        [Fact]
+        public void SaveAsOfAProjectFileWritesItsEditedTextInTheEncodingOfTheNewName()
+        {
+            string project = ProjectTests.MakeProject(ide, "saveas", "a.tbs");
+            string copy = Path.Combine(ide.Temp, "saveas/b.tbasicu");
+            ide.Ui(() =>
+            {
+                EditManage.Open(project);
+                EditItem item = (EditItem)G.WorkSpace.Projects.Cast<EditProject>().Last().Files[0];
+                Assert.Same(item, G.ActiveEdit);
+                item.Window.Edit.Text = "' 中文";
+            });
+            IAsyncResult done = ide.Main.BeginInvoke(new Action(() => ide.Item("Menu_SaveAsFile").PerformClick()));
+            Form dialog = null;
+            Ide.Until(() => (dialog = ide.Ui(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal))) != null);
+            ide.Ui(() => SendKeys.SendWait(copy));
+            ide.Ui(() => dialog.AcceptButton.PerformClick());
+            ide.Main.EndInvoke(done);
+            Assert.Equal(Encoding.UTF8.GetPreamble().Concat(Encoding.UTF8.GetBytes("' 中文")), File.ReadAllBytes(copy));
+            Assert.Equal("' a.tbs\n", File.ReadAllText(Path.Combine(ide.Temp, "saveas/a.tbs")));
+            Assert.Equal("' 中文", ide.Ui(() => G.ActiveEdit.Window.Edit.Text));
         }
 
         [Fact]
