@@ -21,7 +21,7 @@ namespace AiBot_IDE
         public UdpClient Server;
 
         //UDP服务线程
-        public Thread RecivceThread;
+        public Thread ReceiveThread;
 
         private IContainer components;
 
@@ -56,9 +56,9 @@ namespace AiBot_IDE
             Server = new UdpClient(0);
 
             //创建线程
-            RecivceThread = new System.Threading.Thread(this.Recv);
-            RecivceThread.IsBackground = true;
-            RecivceThread.Start();
+            ReceiveThread = new System.Threading.Thread(this.Recv);
+            ReceiveThread.IsBackground = true;
+            ReceiveThread.Start();
         }
 
         /// <summary>

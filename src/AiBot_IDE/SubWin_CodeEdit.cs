@@ -334,7 +334,7 @@ namespace AiBot_IDE
 
 					if (G.Language["Win_CodeEdit"]["Menu_SelectAll"] != null)
 					{
-						Menu_SeleceAll.Text = G.Language["Win_CodeEdit"]["Menu_SelectAll"].ToString();
+						Menu_SelectAll.Text = G.Language["Win_CodeEdit"]["Menu_SelectAll"].ToString();
 					}
 
 					if (G.Language["Win_CodeEdit"]["Tips_Type_Long"] != null)
@@ -879,7 +879,7 @@ namespace AiBot_IDE
 			this.Edit.Clear();
 		}
 
-		private void Menu_SeleceAll_Click( object sender, EventArgs e )
+		private void Menu_SelectAll_Click( object sender, EventArgs e )
 		{
 			this.Edit.SelectAll();
 		}

@@ -13,7 +13,7 @@ namespace AiBot_IDE
         private System.Windows.Forms.ToolStripMenuItem Menu_Paste;
         private System.Windows.Forms.ToolStripMenuItem Menu_Delete;
         private System.Windows.Forms.ToolStripSeparator toolStripMenuItem1;
-        private System.Windows.Forms.ToolStripMenuItem Menu_SeleceAll;
+        private System.Windows.Forms.ToolStripMenuItem Menu_SelectAll;
         private System.Windows.Forms.ToolStripMenuItem Menu_Undo;
         private System.Windows.Forms.ToolStripMenuItem Menu_Redo;
         private System.Windows.Forms.ToolStripSeparator toolStripMenuItem2;
@@ -52,7 +52,7 @@ namespace AiBot_IDE
             this.Menu_Paste = new System.Windows.Forms.ToolStripMenuItem();
             this.Menu_Delete = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripSeparator();
-            this.Menu_SeleceAll = new System.Windows.Forms.ToolStripMenuItem();
+            this.Menu_SelectAll = new System.Windows.Forms.ToolStripMenuItem();
             this.QuickFind = new ScintillaNET_FindReplaceDialog.IncrementalSearcher();
             this.FindReplace = new ScintillaNET_FindReplaceDialog.FindReplace();
             this.EditPopupMenu.SuspendLayout();
@@ -104,7 +104,7 @@ namespace AiBot_IDE
             this.Menu_Paste,
             this.Menu_Delete,
             this.toolStripMenuItem1,
-            this.Menu_SeleceAll});
+            this.Menu_SelectAll});
             this.EditPopupMenu.Name = "EditPopupMenu";
             this.EditPopupMenu.Size = new System.Drawing.Size(122, 170);
             // 
@@ -160,12 +160,12 @@ namespace AiBot_IDE
             this.toolStripMenuItem1.Name = "toolStripMenuItem1";
             this.toolStripMenuItem1.Size = new System.Drawing.Size(118, 6);
             // 
-            // Menu_SeleceAll
+            // Menu_SelectAll
             // 
-            this.Menu_SeleceAll.Name = "Menu_SeleceAll";
-            this.Menu_SeleceAll.Size = new System.Drawing.Size(121, 22);
-            this.Menu_SeleceAll.Text = "全选 (&A)";
-            this.Menu_SeleceAll.Click += new System.EventHandler(this.Menu_SeleceAll_Click);
+            this.Menu_SelectAll.Name = "Menu_SelectAll";
+            this.Menu_SelectAll.Size = new System.Drawing.Size(121, 22);
+            this.Menu_SelectAll.Text = "全选 (&A)";
+            this.Menu_SelectAll.Click += new System.EventHandler(this.Menu_SelectAll_Click);
             // 
             // QuickFind
             // 

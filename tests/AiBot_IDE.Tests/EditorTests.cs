@@ -163,7 +163,7 @@ namespace AiBot_IDE.Tests
                 Assert.Equal("beta", edit.Text);
                 Ide.Field<ToolStripMenuItem>(window, "Menu_Undo").PerformClick();
                 Assert.Equal("alpha beta", edit.Text);
-                Ide.Field<ToolStripMenuItem>(window, "Menu_SeleceAll").PerformClick();
+                Ide.Field<ToolStripMenuItem>(window, "Menu_SelectAll").PerformClick();
                 Ide.Field<ToolStripMenuItem>(window, "Menu_Delete").PerformClick();
                 Assert.Equal("", edit.Text);
                 Assert.Same(Ide.Field<ContextMenuStrip>(window, "EditPopupMenu"), edit.ContextMenuStrip);
