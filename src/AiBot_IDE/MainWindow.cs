@@ -487,9 +487,9 @@ namespace AiBot_IDE
             }
             // Styled after the layout load so the toolstrips match the dock theme that was set in
             // InitializeComponent.
-            this.ThemeTools.SetStyle((ToolStrip)this.MainMenu, VisualStudioToolStripExtender.VsVersion.Vs2015, (ThemeBase)ThemeLight);
-            this.ThemeTools.SetStyle((ToolStrip)this.MainTool, VisualStudioToolStripExtender.VsVersion.Vs2015, (ThemeBase)ThemeLight);
-            this.ThemeTools.SetStyle((ToolStrip)this.MainStatus, VisualStudioToolStripExtender.VsVersion.Vs2015, (ThemeBase)ThemeLight);
+            this.ThemeTools.SetStyle(this.MainMenu, VisualStudioToolStripExtender.VsVersion.Vs2015, ThemeLight);
+            this.ThemeTools.SetStyle(this.MainTool, VisualStudioToolStripExtender.VsVersion.Vs2015, ThemeLight);
+            this.ThemeTools.SetStyle(this.MainStatus, VisualStudioToolStripExtender.VsVersion.Vs2015, ThemeLight);
 
             /////////////////////////////////////////////////////
             // 启动时需要预先显示一些窗体，不然后面隐藏时会报错
@@ -518,7 +518,7 @@ namespace AiBot_IDE
             // first so a quoted path still passes File.Exists.
             if (CommandLine.Has("-open"))
             {
-                string file = (string)CommandLine.Get("-open").Take();
+                string file = CommandLine.Get("-open").Take();
                 file = file.Trim(new char[] { '"' });
                 if (File.Exists(file))
                 {
@@ -1157,8 +1157,7 @@ namespace AiBot_IDE
                             string fname = G.PlugPath + libname + @"\" + jo["RelyCode"].ToString();
                             if (File.Exists(fname))
                             {
-                                string code = File.ReadAllText(fname, Encoding.Default);
-                                bootcode += code + "\r\n\r\n\r\n";
+                                bootcode += File.ReadAllText(fname, Encoding.Default) + "\r\n\r\n\r\n";
                             }
                             else
                             {

@@ -224,7 +224,7 @@ namespace AiBot_IDE
                                 // added twice.
                                 foreach (JValue value in ListLibrary["RelyModule"])
                                 {
-                                    string name = ((JValue)value).ToString();
+                                    string name = value.ToString();
                                     if (!G.ActiveEdit.Project.Librarys.Contains(name))
                                     {
                                         G.ActiveEdit.Project.Librarys.Add(name);
@@ -560,7 +560,7 @@ namespace AiBot_IDE
 
                 if (item["Child"] != null)
                 {
-                    foreach (JObject item2 in (JArray)item["Child"].Value<JArray>())
+                    foreach (JObject item2 in item["Child"].Value<JArray>())
                     {
                         RecuCommandList(Node.Nodes, item2, iViewText);
                     }
