@@ -476,7 +476,7 @@ namespace AiBot_IDE
                 // A missing or unreadable layout file falls back to docking the four panels with
                 // default placement; the home panel is never restored from the layout and is shown
                 // further down.
-                MainDock.LoadFromXml(AppDomain.CurrentDomain.BaseDirectory + @"setup\layout.xml", new DeserializeDockContent(m_deserializeDockContent));
+                MainDock.LoadFromXml(AppDomain.CurrentDomain.BaseDirectory + @"setup\layout.xml", new DeserializeDockContent(GetContentFromPersistString));
             }
             catch (Exception)
             {
@@ -551,7 +551,7 @@ namespace AiBot_IDE
         /// <summary>
         /// 根据保存的布局信息还原停靠窗体
         /// </summary>
-        private IDockContent m_deserializeDockContent(string persistString)
+        private IDockContent GetContentFromPersistString(string persistString)
         {
             // Matched on the full type name written by SaveAsXml. Returning null for anything
             // else, such as editor tabs or the home page, leaves them out of the restored layout.
