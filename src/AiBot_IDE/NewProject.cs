@@ -72,37 +72,37 @@ namespace AiBot_IDE
         {
             // Runs only when a template is selected, because the button is enabled only then. In
             // practice SelectedIndex is 0 here, since Load leaves only the first workspace option.
-            string text = this.ProjPath.Text;
-            if (!Directory.Exists(text))
+            string baseFolder = this.ProjPath.Text;
+            if (!Directory.Exists(baseFolder))
             {
-                Directory.CreateDirectory(text);
+                Directory.CreateDirectory(baseFolder);
             }
-            string text2;
-            string text3;
+            string workFolder;
+            string projFolder;
             if (this.WorkType.SelectedIndex == 1)
             {
                 if (this.WorkCreatePath.Checked)
                 {
-                    text2 = text + "\\" + this.WorkName.Text;
-                    Directory.CreateDirectory(text2);
+                    workFolder = baseFolder + "\\" + this.WorkName.Text;
+                    Directory.CreateDirectory(workFolder);
                 }
                 else
                 {
-                    text2 = text;
+                    workFolder = baseFolder;
                 }
                 if (this.ProjCreatePath.Checked)
                 {
-                    text3 = text2 + "\\" + this.ProjName.Text;
-                    Directory.CreateDirectory(text3);
+                    projFolder = workFolder + "\\" + this.ProjName.Text;
+                    Directory.CreateDirectory(projFolder);
                 }
                 else
                 {
-                    text3 = text2;
+                    projFolder = workFolder;
                 }
                 // By this point the folders were just created by CreateDirectory, so Exists is
                 // true whenever a subfolder was requested. Answering No returns with those folders
                 // left in place.
-                if ((Directory.Exists(text2) || Directory.Exists(text3)) && MessageBox.Show("工作空间或项目目录(" + text2 + ")已存在，是否继续创建？\n\n点击“是”则继续创建功能，可能会覆盖与工作空间和项目同名或同目录的文件！", "LzRPA", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
+                if ((Directory.Exists(workFolder) || Directory.Exists(projFolder)) && MessageBox.Show("工作空间或项目目录(" + workFolder + ")已存在，是否继续创建？\n\n点击“是”则继续创建功能，可能会覆盖与工作空间和项目同名或同目录的文件！", "LzRPA", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
                 {
                     return;
                 }
@@ -111,7 +111,7 @@ namespace AiBot_IDE
                     // In the JSON text, "\\\\" becomes an escaped backslash, so the value reads as
                     // one backslash. For ProjName "P1" the child Path parses as P1\ and File as
                     // P1.lzp.
-                    G.WriteFile(text2 + "\\" + this.WorkName.Text + ".lzw", string.Concat(new string[]
+                    G.WriteFile(workFolder + "\\" + this.WorkName.Text + ".lzw", string.Concat(new string[]
                     {
                         "{\"Name\": \"",
                         this.WorkName.Text,
@@ -126,7 +126,7 @@ namespace AiBot_IDE
                 {
                     // Without a project subfolder, the .lzp sits beside the .lzw, so the child
                     // Path is empty.
-                    G.WriteFile(text2 + "\\" + this.WorkName.Text + ".lzw", string.Concat(new string[]
+                    G.WriteFile(workFolder + "\\" + this.WorkName.Text + ".lzw", string.Concat(new string[]
                     {
                         "{\"Name\": \"",
                         this.WorkName.Text,
@@ -136,36 +136,36 @@ namespace AiBot_IDE
                     }));
                 }
                 // The last argument true overwrites an existing .lzp of the same name.
-                File.Copy(G.OptPath + "template.lzp", text3 + "\\" + this.ProjName.Text + ".lzp", true);
+                File.Copy(G.OptPath + "template.lzp", projFolder + "\\" + this.ProjName.Text + ".lzp", true);
             }
             else if (this.WorkType.SelectedIndex == 2)
             {
-                text2 = text;
+                workFolder = baseFolder;
                 if (this.ProjCreatePath.Checked)
                 {
-                    text3 = text2 + "\\" + this.ProjName.Text;
-                    Directory.CreateDirectory(text3);
+                    projFolder = workFolder + "\\" + this.ProjName.Text;
+                    Directory.CreateDirectory(projFolder);
                 }
                 else
                 {
-                    text3 = text2;
+                    projFolder = workFolder;
                 }
             }
             else
             {
-                // With no workspace there is no workspace folder. text2 is only read again on the
-                // workspace branch.
-                text2 = "";
+                // With no workspace there is no workspace folder. workFolder is only read again on
+                // the workspace branch.
+                workFolder = "";
                 if (this.ProjCreatePath.Checked)
                 {
-                    text3 = text + "\\" + this.ProjName.Text;
-                    Directory.CreateDirectory(text3);
+                    projFolder = baseFolder + "\\" + this.ProjName.Text;
+                    Directory.CreateDirectory(projFolder);
                 }
                 else
                 {
-                    text3 = text;
+                    projFolder = baseFolder;
                 }
-                File.Copy(G.ExePath + "template\\template.lzp", text3 + "\\" + this.ProjName.Text + ".lzp", true);
+                File.Copy(G.ExePath + "template\\template.lzp", projFolder + "\\" + this.ProjName.Text + ".lzp", true);
             }
             // The generator gets three quoted arguments: the project folder, the project name and
             // the template's MakeParam, as "D:\x\P1" "P1" "param". Quoting keeps paths with spaces
@@ -173,7 +173,7 @@ namespace AiBot_IDE
             System.Diagnostics.Process process = System.Diagnostics.Process.Start(G.ExePath + "template\\" + this.SelectItem["MakeFile"].ToString(), string.Concat(new string[]
             {
                 "\"",
-                text3,
+                projFolder,
                 "\" \"",
                 this.ProjName.Text,
                 "\" \"",
@@ -191,7 +191,7 @@ namespace AiBot_IDE
             {
                 EditManage.OpenWorkSpace(string.Concat(new string[]
                 {
-                    text2,
+                    workFolder,
                     "\\",
                     this.WorkName.Text,
                     ".lzw"
@@ -200,7 +200,7 @@ namespace AiBot_IDE
             }
             EditManage.OpenProject(string.Concat(new string[]
             {
-                text3,
+                projFolder,
                 "\\",
                 this.ProjName.Text,
                 ".lzp"
@@ -218,15 +218,15 @@ namespace AiBot_IDE
             {
                 return;
             }
-            string text;
+            string workFolder;
             // A disabled checkbox counts as unchecked, so the workspace name gets no suffix unless
             // a workspace is being created.
             if (this.WorkCreatePath.Enabled && this.WorkCreatePath.Checked)
             {
-                text = this.ProjPath.Text + "\\" + this.SelectItem["WorkName"].ToString();
+                workFolder = this.ProjPath.Text + "\\" + this.SelectItem["WorkName"].ToString();
                 for (int i = 1; ; i++)
                 {
-                    if (!Directory.Exists(text + i))
+                    if (!Directory.Exists(workFolder + i))
                     {
                         this.WorkName.Text = this.SelectItem["WorkName"].ToString() + i;
                         break;
@@ -235,18 +235,18 @@ namespace AiBot_IDE
             }
             else
             {
-                text = this.ProjPath.Text;
+                workFolder = this.ProjPath.Text;
                 this.WorkName.Text = this.SelectItem["WorkName"].ToString();
             }
             if (this.ProjCreatePath.Checked)
             {
-                // The project probe is built on the unsuffixed workspace base path in text, not on
-                // the suffixed WorkName chosen above.
-                string text2 = text + "\\" + this.SelectItem["ProjName"].ToString();
+                // The project probe is built on the unsuffixed workspace base path in workFolder,
+                // not on the suffixed WorkName chosen above.
+                string projFolder = workFolder + "\\" + this.SelectItem["ProjName"].ToString();
                 int num = 1;
                 while (true)
                 {
-                    if (!Directory.Exists(text2 + num))
+                    if (!Directory.Exists(projFolder + num))
                     {
                         break;
                     }
@@ -350,14 +350,14 @@ namespace AiBot_IDE
             // Option.json must be a JSON array of objects. Each needs Caption and Icon, may carry
             // Default, and may carry a Child array of templates. Each template needs Caption,
             // Icon, MakeFile, MakeParam, WorkName and ProjName.
-            JArray jArray = (JArray)JsonConvert.DeserializeObject(File.ReadAllText(this.TempletJsonFile));
-            foreach (JObject jObject in jArray)
+            JArray groups = (JArray)JsonConvert.DeserializeObject(File.ReadAllText(this.TempletJsonFile));
+            foreach (JObject group in groups)
             {
-                TreeNode node = this.LocalNode.Nodes.Add(jObject["Caption"].ToString(), jObject["Caption"].ToString(), jObject["Icon"].ToString(), jObject["Icon"].ToString());
-                node.Tag = jObject;
+                TreeNode node = this.LocalNode.Nodes.Add(group["Caption"].ToString(), group["Caption"].ToString(), group["Icon"].ToString(), group["Icon"].ToString());
+                node.Tag = group;
                 // Setting SelectedNode raises AfterSelect, which fills the template list for that
                 // node during Load. If several entries are Default, the last one wins.
-                if (jObject["Default"] != null && jObject["Default"].Value<bool>())
+                if (group["Default"] != null && group["Default"].Value<bool>())
                 {
                     this.ProjTempletTree.SelectedNode = node;
                 }
@@ -430,12 +430,12 @@ namespace AiBot_IDE
         private void ProjTempletTree_AfterSelect(object sender, TreeViewEventArgs e)
         {
             this.ProjTempletList.Items.Clear();
-            JObject jObject = (JObject)e.Node.Tag;
-            if (jObject != null && jObject["Child"] != null)
+            JObject group = (JObject)e.Node.Tag;
+            if (group != null && group["Child"] != null)
             {
-                foreach (JObject jObject2 in jObject["Child"])
+                foreach (JObject template in group["Child"])
                 {
-                    this.ProjTempletList.Items.Add(jObject2["Caption"].ToString(), jObject2["Icon"].ToString()).Tag = jObject2;
+                    this.ProjTempletList.Items.Add(template["Caption"].ToString(), template["Icon"].ToString()).Tag = template;
                 }
             }
             this.ProjName.Text = "";
