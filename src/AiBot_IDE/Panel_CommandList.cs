@@ -393,8 +393,8 @@ namespace AiBot_IDE
             G.CmdTree_DocRoot.ContextMenuStrip = Menu_Other;
 
             //核心命令菜单。
-            JArray list1 = (JArray)JsonConvert.DeserializeObject(File.ReadAllText(CommandFile));
-            foreach (JObject item in list1)
+            JArray commands = (JArray)JsonConvert.DeserializeObject(File.ReadAllText(CommandFile));
+            foreach (JObject item in commands)
             {
                 RecuCommandList(G.CmdTree_CmdRoot.Nodes, item, iViewText);
             }
@@ -406,8 +406,8 @@ namespace AiBot_IDE
             G.CmdTree_CmdRoot.Expand();
 
             //教学中心菜单。
-            JArray list2 = (JArray)JsonConvert.DeserializeObject(File.ReadAllText(DocumentFile));
-            foreach (JObject item in list2)
+            JArray documents = (JArray)JsonConvert.DeserializeObject(File.ReadAllText(DocumentFile));
+            foreach (JObject item in documents)
             {
                 RecuCommandList(G.CmdTree_DocRoot.Nodes, item, iViewText);
             }
@@ -560,9 +560,9 @@ namespace AiBot_IDE
 
                 if (item["Child"] != null)
                 {
-                    foreach (JObject item2 in item["Child"].Value<JArray>())
+                    foreach (JObject child in item["Child"].Value<JArray>())
                     {
-                        RecuCommandList(Node.Nodes, item2, iViewText);
+                        RecuCommandList(Node.Nodes, child, iViewText);
                     }
 
                     // "Expand" is only read for items that have a "Child" list.
